@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class SuperC : MonoBehaviour {
+	public AudioClip win;
+		/// <summary>
+		/// Any trigger contact enables S mode, not only the player.
+		/// </summary>
+		void OnTriggerEnter2D(Collider2D other){
+			Move.haveSmode = 1;
+				Move.S.SetActive (true);
+				audio.Play ();
+				// Removes the object named "SuperC" after one second so the sound can play.
+				Destroy (GameObject.Find ("SuperC"), 1);
+		}
+}
