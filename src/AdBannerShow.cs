@@ -5,7 +5,7 @@ public class AdBannerShow : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         // The static bannerView must already exist when this Start runs.
-        GoogleMobileAdsDemoScript.bannerView.Show();
+        Ads.bannerView.Show();
 	}
 	
 	// Update is called once per frame

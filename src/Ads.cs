@@ -2,6 +2,7 @@ using UnityEngine;
 using GoogleMobileAds.Api;
 
 public class Ads : MonoBehaviour {
+    public static BannerView bannerView;
 
     // Use this for initialization
 
@@ -17,7 +18,7 @@ public class Ads : MonoBehaviour {
         string adUnitId = "unused";
         // AdSize takes width then height, so this is a 250 by 250 box shown at the top.
         AdSize adSize = new AdSize(250, 250);
-        BannerView bannerView = new BannerView(adUnitId, adSize, AdPosition.Top);
+        bannerView = new BannerView(adUnitId, adSize, AdPosition.Top);
 
         // Create an empty ad request.
         AdRequest request = new AdRequest.Builder().Build();

@@ -7,8 +7,8 @@ public class CheckUserMySql : MonoBehaviour
     public Text Info;
     public InputField pole;
     private string secretKey = "YOUR_SECRET_KEY";
-    private string CheckScoreURL = "http://203.0.113.10/scripts/retriev.php?user=";
-    private string addScoreURL = "http://203.0.113.10/scripts/CreateNewUser.php?user=";
+    public string CheckScoreURL = "http://203.0.113.10/scripts/retriev.php?user=";
+    public string addScoreURL = "http://203.0.113.10/scripts/CreateNewUser.php?user=";
     /// <summary>
     /// Wywołanie sprawdzania
     /// </summary>

@@ -12,7 +12,7 @@ public class EnemyAI1 : MonoBehaviour
     const float RotateSpeed = 15f;
     public float Health, Speed = 5f;
     public Animator Animatorx;
-    public Bullet BulletPerfab; 
+    public Laser BulletPerfab; 
     Transform _shootFromPoint;
     public Transform ShootTo;
     public float MinDist = 5;

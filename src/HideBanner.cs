@@ -6,7 +6,7 @@ using UnityEngine;
 public class HideBanner : MonoBehaviour {	
 	// Use this for initialization
 	void Start () {
-		GoogleMobileAdsDemoScript.bannerView.Hide();
+		Ads.bannerView.Hide();
 	}
 	
 	// Update is called once per frame

@@ -1,4 +1,5 @@
 using UnityEngine;
+using NControl;
 using System;
 
 /// <summary>

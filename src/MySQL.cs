@@ -7,7 +7,7 @@ using UnityEngine.UI;
 public class MySQL : MonoBehaviour {
 	public Text score;
 
-	private string highscoreURL="http://203.0.113.10/scripts/display.php";
+	public string highscoreURL="http://203.0.113.10/scripts/display.php";
 
 
 	// Use this for initialization

@@ -97,8 +97,7 @@ public class healthcat : MonoBehaviour {
 							Articul ();
 						Application.LoadLevel("PointChecking");
 						}
-						// Nested inside the Knife branch, so it never runs because the tag cannot
-						// be both.
+				}
 						if(other.gameObject.tag == "Enemy") {
 							curHealth -=1;
 						reset();
@@ -113,7 +112,6 @@ public class healthcat : MonoBehaviour {
 								Application.LoadLevel("MenuPre");
 							}
 						}
-				}
 		}
 	void reset(){
 		
