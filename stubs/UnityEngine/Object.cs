@@ -101,6 +101,11 @@ namespace UnityEngine
             return scene.Find(go => go.name == name && !go.destroyed && go.activeInHierarchy);
         }
 
+        public static GameObject[] FindGameObjectsWithTag(string tag)
+        {
+            return scene.FindAll(go => go.tag == tag && !go.destroyed && go.activeInHierarchy).ToArray();
+        }
+
         public void SetActive(bool value)
         {
             bool was = activeInHierarchy;
