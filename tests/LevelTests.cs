@@ -106,7 +106,7 @@ public class LevelTests : Host
     {
         Manager.EnemyAddres = variant; CoinCOntrols.CoinNum = 5; Counter.enemyscore = 30;
         PlayerPrefs.SetInt("Coins", 7); Move.spawnPoint = new Vector2(1, 2);
-        Application.loadedLevelName = ""; bool enemy = tag == "Enemy";
+        bool enemy = tag == "Enemy";
         var h = Add<healthcat>("Gracz");
         var z = new[] { h.zytko = Add<Image>(), h.zytko2 = Add<Image>(), h.zytko3 = Add<Image>() };
         h.Articulate = Add<Text>();

@@ -13,7 +13,6 @@ public class ServiceTests : Host
 
     public ServiceTests()
     {
-        Application.loadedLevelName = "";
         PlayGamesPlatform.Activate();
         P.user.authenticated = FB.IsLoggedIn = false;
         P.achievements.Clear();

@@ -86,7 +86,7 @@ public class TouchTests : Host
     public void ChoseWeaponButtons(int button, int haveGun, string level, int rewolwer)
     {
         PlayerPrefs.SetInt("HaveGun", haveGun);
-        Move.rewolwer = 9; Application.loadedLevelName = "";
+        Move.rewolwer = 9;
         var w = Add<ChoseWeapon>();
         w.Gun = Add<Text>(w);
         w.Guzior = Zone<CNButton>(0); w.Guzior2 = Zone<CNButton>(100); w.Guzior3 = Zone<CNButton>(200);
