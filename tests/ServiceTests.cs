@@ -162,6 +162,7 @@ public class ServiceTests : Host
         PlayerPrefs.SetString("user", "ala");
         var f = Add<FBHolder>();
         Engine.Step(0.02f);
+        Time.timeScale = 0.5f;
         string log = "";
         foreach (Action a in new Action[] { f.Share, f.Invite })
         {
@@ -171,6 +172,7 @@ public class ServiceTests : Host
         Assert.Contains("feed Score: 1234 | Can you beat me ? Download app and try! | ala", log);
         Assert.Contains("app request Chubby Shooter Game | Play and try to beat top5 scores!", log);
         Assert.Equal(signedIn ? 1 : 3, log.Split("logged in").Length);
+        Assert.Equal(signedIn ? 0.5f : 1f, Time.timeScale);
     }
 
     [Fact]

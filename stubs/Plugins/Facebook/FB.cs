@@ -18,16 +18,21 @@ namespace Facebook
     public static class FB
     {
         public static bool IsLoggedIn { get; internal set; }
+        private static HideUnityDelegate hideUnity;
 
         public static void Init(InitDelegate onInitComplete, HideUnityDelegate onHideUnity)
         {
+            hideUnity = onHideUnity;
             onInitComplete();
         }
 
+        /// <summary>Plays the login dialog: the game is hidden, signed in, shown again, then called back.</summary>
         public static void Login(string scope, FacebookDelegate callback)
         {
+            if (hideUnity != null) hideUnity(false);
             IsLoggedIn = true;
             Debug.Log("FB: logged in for " + scope);
+            if (hideUnity != null) hideUnity(true);
             callback(new FBResult("{}"));
         }
 
