@@ -18,7 +18,7 @@ namespace Facebook
     public static class FB
     {
         public static bool IsLoggedIn { get; internal set; }
-        private static HideUnityDelegate hideUnity;
+        static HideUnityDelegate hideUnity;
 
         public static void Init(InitDelegate onInitComplete, HideUnityDelegate onHideUnity)
         {
