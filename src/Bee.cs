@@ -56,9 +56,8 @@ public class Bee : MonoBehaviour {
 		void OnTriggerEnter2D(Collider2D other)
 		{
 				if (other.gameObject.tag == "Bullet") {
-						// A bullet destroys the first object named "Enemy" found, which may not be
-						// this bee.
-						Destroy ( GameObject.Find ("Enemy"));
+						// A bullet destroys this bee.
+						Destroy (gameObject);
 				}
 		}
 }

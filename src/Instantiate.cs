@@ -14,9 +14,6 @@ public class Instantiate : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		// The first timer uses the range left from earlier (zero on first load), because the range
-		// is set only after this line.
-		timer = Random.Range (RandomMin, RandomMax);
 		if (Manager.EnemyAddres == 0) {
 						RandomMin = 1;
 						RandomMax = 5;
@@ -30,6 +27,8 @@ public class Instantiate : MonoBehaviour {
 			RandomMax = 5;
 		}
 
+		// The first timer uses this level's range, set just above.
+		timer = Random.Range (RandomMin, RandomMax);
 	}
 	
 	// Update is called once per frame

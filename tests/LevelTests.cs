@@ -51,7 +51,7 @@ public class LevelTests : Host
         if (variant >= 0) Add<Instantiate>().Piesel = piesel;
         else { var s = Add<Instantiate2>(); s.RandomMin = min; s.RandomMax = max + 1; s.Piesel = piesel; }
         int n = 0;
-        for (float t = 0, last = 0; t < 20; t += 0.02f)
+        for (float t = 0, last = 0; t < 24; t += 0.02f)
         {
             Run(0.02f);
             var p = GameObject.Find("Piesel");

@@ -24,13 +24,14 @@ public class MoverTests : Host
     [Fact]
     public void BeePatrolsAndFlips()
     {
+        var other = new GameObject("Enemy");
         var b = Add<Bee>("Enemy");
         b.Punkty = Points("00 10 20 21 11 01");
         b.moveSpeed = 10;
         Assert.Equal("10> 20> 21< 11< 01< 00> 10> ", Path(b, 7));
         Hit(b, "Bullet");
         Run(.1f);
-        Assert.False(b);
+        Assert.True(other && !b);
     }
 
     [Theory]
