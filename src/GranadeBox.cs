@@ -23,12 +23,12 @@ public class GranadeBox : MonoBehaviour {
 		 
 				if (other.gameObject.tag == "Thing") {
 			
-						StartCoroutine (wtf ());
+						StartCoroutine (DestroyAfterDelay ());
 
 				}
 		}
 		
-		IEnumerator wtf(){
+		IEnumerator DestroyAfterDelay(){
 		
 				// Repeated hits start more timers; the first one to finish destroys the box.
 				yield return new WaitForSeconds (10);

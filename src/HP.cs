@@ -18,7 +18,7 @@ public class HP : MonoBehaviour {
 		}
 
 
-		IEnumerator wtf(){
+		IEnumerator DestroyAfterDelay(){
 				
 				yield return new WaitForSeconds (10);
 				Destroy (gameObject);
@@ -26,7 +26,7 @@ public class HP : MonoBehaviour {
 		void OnCollisionEnter2D(Collision2D other){
 				if (other.gameObject.tag == "Thing") {
 						
-						StartCoroutine (wtf ());
+						StartCoroutine (DestroyAfterDelay ());
 						
 				}
 

@@ -14,13 +14,13 @@ public class KillEnemy : MonoBehaviour {
 		/// </summary>
 		void OnCollisionEnter2D(Collision2D other){
 
-               StartCoroutine(did());
+               StartCoroutine(HitAfterDelay());
                  anim.SetBool("Die", true);
 				
 		}
 
 	
-				IEnumerator did(){
+				IEnumerator HitAfterDelay(){
 	
 					yield return new WaitForSeconds (0.15f);
 					objekt.GetComponent<WalkingEnemyToPlayer>().Hitt();

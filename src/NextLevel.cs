@@ -18,12 +18,12 @@ public class NextLevel : MonoBehaviour {
 				if (PlayerPrefs.GetInt ("Unlocked") != 1) {
 						if (Counter.enemyscore >= 2000) {
 								PlayerPrefs.SetInt ("Unlocked", 1);
-								StartCoroutine (poker ());
+								StartCoroutine (ShowGetReady ());
 						}
 				}
 
 		}
-	IEnumerator poker(){
+	IEnumerator ShowGetReady(){
 		GetReady.enabled = true;
 		yield return new WaitForSeconds(1);
 		GetReady.enabled = false;

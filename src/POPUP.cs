@@ -6,14 +6,14 @@ public class POPUP : MonoBehaviour {
 
 	public void Show(){
 		
-		StartCoroutine (t ());
+		StartCoroutine (ShowCanvas ());
 		
 	}
 	/// <summary>
 	/// Shows the canvas for four seconds; a second call during that time starts an overlapping
 	/// timer.
 	/// </summary>
-	IEnumerator t(){
+	IEnumerator ShowCanvas(){
 		Canvas.SetActive (true);
 		yield return new WaitForSeconds (4);
 		Canvas.SetActive (false);

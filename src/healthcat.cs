@@ -19,7 +19,7 @@ public class healthcat : MonoBehaviour {
 		// Random.Range(2,4) returns 2 or 3, which picks one of the two shouts.
 		czojs = Random.Range(2,4);
 		Articulate.text = "Let's Go!";
-		StartCoroutine (czuj ());
+		StartCoroutine (ShowArticulate ());
 		
 				curHealth = maxHealth;
 		}
@@ -122,7 +122,7 @@ public class healthcat : MonoBehaviour {
 
 		if(czojs == 0){
 			Articulate.text = "Noooo!";
-			StartCoroutine (czuj ());
+			StartCoroutine (ShowArticulate ());
 		}
 		else{
 			// Any value but zero rolls a new shout, 2 or 3.
@@ -131,15 +131,15 @@ public class healthcat : MonoBehaviour {
 
 		if(czojs == 2){
 			Articulate.text = "Don't mess with me!";
-			StartCoroutine (czuj ());
+			StartCoroutine (ShowArticulate ());
 		}
 		else if(czojs ==3){
 			Articulate.text = "I'm soo angry!";
-			StartCoroutine (czuj ());
+			StartCoroutine (ShowArticulate ());
 		}
 		
 		}
-		IEnumerator czuj(){
+		IEnumerator ShowArticulate(){
 		Articulate.enabled = true;
 				yield return new WaitForSeconds (2);
 		Articulate.enabled = false;
