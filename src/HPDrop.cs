@@ -18,12 +18,12 @@ public class HPDrop : MonoBehaviour {
 		void Update () {
 				timer -= Time.deltaTime;
 				if (timer <= 0) {
-						spawnPIESEL ();
+						spawnHP ();
 						timer = Random.Range (10f, 60f); 
 				}
 		}
 
-		void spawnPIESEL(){
+		void spawnHP(){
 				// Uses this object's rotation as the spawn rotation.
 				Instantiate (HP, transform.position, transform.rotation); 
 		
